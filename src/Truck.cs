@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives toward the object named "Humvee" until within Distance. Then it drops its driver and
+/// releases Enemies once.
+/// </summary>
+public class Truck : MonoBehaviour {
+	GameObject destiny;
+	public GameObject Driver;
+	public GameObject smoke;
+	public GameObject Enemies;
+	public float Distance;
+	public float Speed;
+	bool FirstTime;
+	bool Allowed;
+	// Use this for initialization
+	void Start ()
+	{ 
+		destiny = GameObject.Find ("Humvee");
+	}
+	
+	// Update is called once per frame
+	void Update ()
+		{
+		// FirstTime starts false, so it means "not yet arrived". Setting it true stops all further
+		// movement.
+		if (FirstTime == false) {
+						if (Vector3.Distance (gameObject.transform.position, destiny.transform.position) > Distance) {
+								gameObject.transform.LookAt (destiny.transform);
+								gameObject.transform.Translate (Vector3.forward * Time.deltaTime * Speed);
+						} else {
+								smoke.SetActive (false);
+								Driver.SetActive (false);
+								Enemies.SetActive (true);
+								FirstTime = true;
+						}
+				}
+		}
+}
