@@ -1,0 +1,20 @@
+using UnityEngine;
+using Xunit;
+
+// The scene, PlayerPrefs and the kill counters are static: one test at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+namespace Tests {
+	static class Scene {
+		// An object placed there, with the component, and the AudioSource and AudioListener that
+		// the scripts reach for.
+		public static T Make<T> (string name, float x = 0, float y = 0, float z = 0) where T : Component, new ()
+		{
+			var obj = new GameObject (name);
+			obj.transform.position = new Vector3 (x, y, z);
+			obj.AddComponent<AudioSource> ();
+			obj.AddComponent<AudioListener> ();
+			return obj.AddComponent<T> ();
+		}
+	}
+}
