@@ -55,10 +55,10 @@ public class Level_Menu : MonoBehaviour {
 		GUI.Box (p2_pos, "", point2);
 		GUI.Box (p3_pos, "", point3);
 		// Level 2 and 3 buttons get a width of 250 only when the stored value matches 2 or 3.
-		if (PlayerPrefs.GetInt("") == 2) {
+		if (PlayerPrefs.GetInt ("level2") == 2) {
 			b2_pos.width = 250;
 			level2 = "LEVEL 2";}
-		if (PlayerPrefs.GetInt ("") == 3) {
+		if (PlayerPrefs.GetInt ("level3") == 3) {
 			b3_pos.width = 250;
 			level3 = "LEVEL 3";
 		}
