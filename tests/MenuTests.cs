@@ -15,7 +15,7 @@ namespace Tests {
 			levelMenu.SetActive (false);
 			quitPanel = new GameObject ("Quit Panel");
 			quitPanel.SetActive (false);
-			menu = Scene.Make<Main_MenuCameraControl> ("Main Camera");
+			menu = Scene.Make ("Main Camera").AddComponent<Main_MenuCameraControl> ();
 			menu.level_Menu = levelMenu;
 			menu.QuitPanel = quitPanel;
 			menu.pb_pos = new Rect (0, 0, 100, 100);
@@ -85,7 +85,7 @@ namespace Tests {
 		{
 			Host.Reset ();
 			AdsManager.IsNextLevelClick = true;
-			var back = Scene.Make<Main_MenuCameraControl> ("Main Camera");
+			var back = Scene.Make ("Main Camera").AddComponent<Main_MenuCameraControl> ();
 			back.level_Menu = levelMenu;
 			Host.Step (0.02f);
 			Assert.True (levelMenu.activeSelf);
@@ -103,7 +103,7 @@ namespace Tests {
 			mainMenu = new GameObject ("Main Camera");
 			loading = new GameObject ("Loading");
 			loading.SetActive (false);
-			menu = Scene.Make<Level_Menu> ("Level Menu");
+			menu = Scene.Make ("Level Menu").AddComponent<Level_Menu> ();
 			menu.menu = mainMenu;
 			menu.Loadingmenu = loading;
 			menu.b1_pos = new Rect (0, 0, 250, 100);
@@ -173,7 +173,7 @@ namespace Tests {
 		public void TheBulletRunsFasterAndFaster ()
 		{
 			Host.Reset ();
-			var screen = Scene.Make<LoadingScreen> ("Loading");
+			var screen = Scene.Make ("Loading").AddComponent<LoadingScreen> ();
 			screen.speed = 1;
 			Host.Run (1);
 			Assert.Equal (1.49f, screen.speed, 3);
@@ -190,7 +190,7 @@ namespace Tests {
 			Host.Reset ();
 			Application.LoadLevel (level);
 			controls = new GameObject ("Controls");
-			panel = Scene.Make<MissionComplete> ("Mission Complete");
+			panel = Scene.Make ("Mission Complete").AddComponent<MissionComplete> ();
 			panel.Controls = controls;
 			panel.Success = new AudioClip { name = "success" };
 			panel.ntb_pos = new Rect (0, 0, 100, 100);

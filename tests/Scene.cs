@@ -6,15 +6,14 @@ using Xunit;
 
 namespace Tests {
 	static class Scene {
-		// An object placed there, with the component, and the AudioSource and AudioListener that
-		// the scripts reach for.
-		public static T Make<T> (string name, float x = 0, float y = 0, float z = 0) where T : Component, new ()
+		// An object placed there, with the AudioSource and AudioListener that the scripts reach for.
+		public static GameObject Make (string name, float x = 0, float y = 0, float z = 0)
 		{
 			var obj = new GameObject (name);
 			obj.transform.position = new Vector3 (x, y, z);
 			obj.AddComponent<AudioSource> ();
 			obj.AddComponent<AudioListener> ();
-			return obj.AddComponent<T> ();
+			return obj;
 		}
 	}
 }
