@@ -26,16 +26,10 @@ namespace Tests {
 			Host.Step (0.02f);
 		}
 
-		void Click (float x, float y)
-		{
-			Host.Click (x, y);
-			Host.Step (0.02f);
-		}
-
 		[Fact]
 		public void PlayOpensTheLevelMenuASecondLater ()
 		{
-			Click (50, 50);
+			Scene.Click (50, 50);
 			Host.Run (0.96f);
 			Assert.False (levelMenu.activeSelf);
 			Host.Run (0.04f);
@@ -45,21 +39,21 @@ namespace Tests {
 		[Fact]
 		public void RateUsAndMoreGamesOpenTheirPages ()
 		{
-			Click (150, 50);
+			Scene.Click (150, 50);
 			Host.Run (1);
 			Assert.Contains ("OpenURL market://details?id=com.example.shooter.game", Host.Log);
-			Click (350, 150);
+			Scene.Click (350, 150);
 			Assert.Equal ("OpenURL https://play.google.com/store/apps/details?id=com.example.other.game", Host.Log[Host.Log.Count - 1]);
 		}
 
 		[Fact]
 		public void SoundOffShrinksItsButtonAndSoundOnUndoesIt ()
 		{
-			Click (300, 50);
+			Scene.Click (300, 50);
 			Assert.Equal (0, AudioListener.volume);
 			Assert.Equal (0, menu.sb_pos.width + menu.sb_pos.height);
 			Assert.Equal (new Rect (200, 200, 250, 100), menu.sbo_pos);
-			Click (300, 250);
+			Scene.Click (300, 250);
 			Assert.Equal (1, AudioListener.volume);
 			Assert.Equal (new Rect (200, 0, 250, 100), menu.sb_pos);
 			Assert.Equal (0, menu.sbo_pos.width + menu.sbo_pos.height);
@@ -112,19 +106,13 @@ namespace Tests {
 			menu.mm_pos = new Rect (0, 200, 250, 100);
 		}
 
-		void Click (float x, float y)
-		{
-			Host.Click (x, y);
-			Host.Step (0.02f);
-		}
-
 		[Fact]
 		public void LevelOneShowsLoadingThenTheAdThenLoads ()
 		{
-			Click (100, 50);
+			Scene.Click (100, 50);
 			Assert.False (mainMenu.activeSelf);
 			Assert.True (loading.activeSelf);
-			Click (100, 250);
+			Scene.Click (100, 250);
 			Assert.DoesNotContain ("LoadLevel Menu", Host.Log);
 			Host.Run (1.98f);
 			Assert.Equal ("ad: interstitial", Host.Log[Host.Log.Count - 1]);
@@ -141,7 +129,7 @@ namespace Tests {
 			PlayerPrefs.SetInt (key, value);
 			Host.Step (0.02f);
 			Assert.Equal (250, (value == 2 ? menu.b2_pos : menu.b3_pos).width);
-			Click (x, 50);
+			Scene.Click (x, 50);
 			Host.Run (3);
 			Assert.Equal ("LoadLevelAsync " + level, Host.Log[Host.Log.Count - 1]);
 		}
@@ -150,8 +138,8 @@ namespace Tests {
 		public void ALockedLevelCantBeClicked ()
 		{
 			PlayerPrefs.SetInt ("level2", 1);
-			Click (300, 50);
-			Click (600, 50);
+			Scene.Click (300, 50);
+			Scene.Click (600, 50);
 			Host.Run (3);
 			Assert.False (loading.activeSelf);
 			Assert.DoesNotContain (Host.Log, line => line.StartsWith ("LoadLevelAsync"));
@@ -161,7 +149,7 @@ namespace Tests {
 		public void MainMenuResetsTimeAndGoesBack ()
 		{
 			Time.timeScale = 0.5f;
-			Click (100, 250);
+			Scene.Click (100, 250);
 			Assert.Equal (1, Time.timeScale);
 			Assert.Equal (new [] { "ad: startapp", "LoadLevel Menu" }, Host.Log.GetRange (Host.Log.Count - 2, 2));
 			Assert.False (menu.gameObject.GetComponent<AudioListener> ().enabled);
@@ -208,8 +196,7 @@ namespace Tests {
 			Assert.Equal (new [] { "ad: unity", "PlayOneShot success" }, Host.Log.GetRange (1, 2));
 			Assert.False (controls.activeSelf);
 			Assert.True (panel.gameObject.GetComponent<AudioListener> ().enabled);
-			Host.Click (50, 50);
-			Host.Step (0.02f);
+			Scene.Click (50, 50);
 			Assert.True (AdsManager.IsNextLevelClick);
 			Assert.Equal ("LoadLevel Menu", Host.Log[Host.Log.Count - 1]);
 		}
@@ -223,8 +210,7 @@ namespace Tests {
 		public void RestartPicksTheSceneByTheLevelsName (string level, string last)
 		{
 			Open (level);
-			Host.Click (150, 50);
-			Host.Step (0.02f);
+			Scene.Click (150, 50);
 			Host.Run (1);
 			Assert.Equal (last, Host.Log[Host.Log.Count - 1]);
 		}
@@ -233,8 +219,7 @@ namespace Tests {
 		public void MainMenuLoadsTheLoadingSceneASecondLater ()
 		{
 			Open ("Level1");
-			Host.Click (250, 50);
-			Host.Step (0.02f);
+			Scene.Click (250, 50);
 			Host.Run (1);
 			Assert.Equal ("LoadLevel Loading", Host.Log[Host.Log.Count - 1]);
 		}

@@ -15,5 +15,12 @@ namespace Tests {
 			obj.AddComponent<AudioListener> ();
 			return obj;
 		}
+
+		// A click, and the frame whose GUI sees it.
+		public static void Click (float x, float y)
+		{
+			Host.Click (x, y);
+			Host.Step (0.02f);
+		}
 	}
 }
