@@ -13,11 +13,6 @@ public class Level2_Complete : MonoBehaviour {
 	float native_width = 1280f;
 	float native_height = 800f;
 
-	public Level2_Complete()
-	{
-		
-	}
-
 	// Use this for initialization
 	void Start () {
 	}
