@@ -21,7 +21,7 @@ public class Level_Menu : MonoBehaviour {
 	public Rect p3_pos;
 	public GUIStyle MainMenu_btn;
 	public Rect mm_pos;
-	bool BackGroundShow;
+	bool ButtonClicked;
 	string level2;
 	string level3;
 
@@ -48,7 +48,7 @@ public class Level_Menu : MonoBehaviour {
 		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
 
-		if (BackGroundShow == false) {
+		if (ButtonClicked == false) {
 						GUI.Box (bg_pos, "", Background);
 				}
 				GUI.Box (p1_pos, "", point1);
@@ -62,25 +62,24 @@ public class Level_Menu : MonoBehaviour {
 			b3_pos.width = 250;
 			level3 = "LEVEL 3";
 		}
-		// BackGroundShow is set on the first click, which hides all buttons and stops further
-		// clicks.
-		if (BackGroundShow == false) {
+		// The first click hides all buttons and stops further clicks.
+		if (ButtonClicked == false) {
 
 						if (GUI.Button (b1_pos, "", lvl1_btn)) {
-							BackGroundShow =true;
+							ButtonClicked =true;
 				audio.PlayOneShot(buttonsound);
 								GUI.Box (bg_pos, "", Background);
 								StartCoroutine (LoadLevel1 ());
 						} else if (GUI.Button (b2_pos, level2, lvl2_btn)) {
-							BackGroundShow =true;
+							ButtonClicked =true;
 				audio.PlayOneShot(buttonsound);
 								StartCoroutine (LoadLevel2 ());
 						} else if (GUI.Button (b3_pos, level3, lvl3_btn)) {
-							BackGroundShow=true;
+							ButtonClicked=true;
 				audio.PlayOneShot(buttonsound);
 								StartCoroutine (LoadLevel3 ());
 						} else if (GUI.Button (mm_pos, "", MainMenu_btn)) {
-							BackGroundShow =true;
+							ButtonClicked =true;
 			Time.timeScale=1;
 				audio.PlayOneShot(buttonsound);
 				MainMenu(); 

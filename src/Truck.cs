@@ -11,7 +11,7 @@ public class Truck : MonoBehaviour {
 	public GameObject Enemies;
 	public float Distance;
 	public float Speed;
-	bool FirstTime;
+	bool Arrived;
 	bool Allowed;
 	// Use this for initialization
 	void Start ()
@@ -22,9 +22,8 @@ public class Truck : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 		{
-		// FirstTime starts false, so it means "not yet arrived". Setting it true stops all further
-		// movement.
-		if (FirstTime == false) {
+		// Setting Arrived stops all further movement.
+		if (Arrived == false) {
 						if (Vector3.Distance (gameObject.transform.position, destiny.transform.position) > Distance) {
 								gameObject.transform.LookAt (destiny.transform);
 								gameObject.transform.Translate (Vector3.forward * Time.deltaTime * Speed);
@@ -32,7 +31,7 @@ public class Truck : MonoBehaviour {
 								smoke.SetActive (false);
 								Driver.SetActive (false);
 								Enemies.SetActive (true);
-								FirstTime = true;
+								Arrived = true;
 						}
 				}
 		}
